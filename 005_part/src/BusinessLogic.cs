@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Web;
+
+/// <summary>
+/// BusinessLogic 的摘要说明
+/// </summary>
+public class BusinessLogic
+{
+	public BusinessLogic()
+	{
+	}
+    /// <summary>
+    /// 数据库绑定 适用于单标绑定方法1
+    /// </summary>
+    public static void BinderConcent(string mm, System.Web.UI.WebControls.Repeater r1)
+    {
+        string myst = "select * from " + mm + "";
+        System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
+        r1.DataSource = mydr;
+        r1.DataBind();
+        mydr.Close();
+        mydr.Dispose();
+    }
+    public static void themebind(string mm, System.Web.UI.WebControls.Repeater r1)
+    {
+        System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(mm);
+        r1.DataSource = mydr;
+        r1.DataBind();
+        mydr.Close();
+        mydr.Dispose();
+    }
+
+    /// <summary>
+    /// 数据库绑定 适用于单标绑定方法2
+    /// </summary>
+    public static void BinderConcent(string mm, System.Web.UI.WebControls.GridView g1)
+    {
+        string myst = "select * from " + mm + "";
+        System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
+        g1.DataSource = mydr;
+        g1.DataBind();
+        mydr.Close();
+        mydr.Dispose();
+    }
+    public static void BinderDs(string mm, System.Web.UI.WebControls.GridView g1)
+    {
+        System.Data.DataSet ds = DataAccess.GetDS(mm);
+        g1.DataSource = ds;
+        g1.DataBind();
+    }
+
+    public static void BinderDS(string link, System.Web.UI.WebControls.DropDownList dl)
+    {
+        System.Data.DataSet ds = DataAccess.GetDS(link);
+        dl.DataSource = ds;
+        dl.DataTextField = "name";
+        dl.DataValueField = "www";
+        dl.DataBind();
+    }
+}
