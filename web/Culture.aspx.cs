@@ -16,7 +16,7 @@ public partial class Culture : System.Web.UI.Page
     {
         // Runs on every request, including postbacks, so the pager's total follows the current
         // size of the theme table.
-        this.AspNetPager1.RecordCount = this.db.ExecuteScaler("select count(*) from theme");
+        this.AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from theme");
     }
     #region 数据绑定
     private void binderGrid()
@@ -28,7 +28,7 @@ public partial class Culture : System.Web.UI.Page
             // PageSize 10 and page 3, this gives 20.
             int count = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int tag =AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(sql, count,tag, "theme");
+            DataSet ds = DataAccess.GetDS(sql, count,tag, "theme");
             bin1.DataSource = ds.Tables["theme"];
             bin1.DataBind();
         }

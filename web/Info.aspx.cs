@@ -17,7 +17,7 @@ public partial class Info : System.Web.UI.Page
     {
         try
         {
-            db.ExecuteInfo(T1.Text.Trim(),T2.Text,T3.Text,T4.Text,T5.Text,T6.SelectedItem.Text,T7.Text,T8.Text,DateTime.Now.ToString());
+            DataAccess.ExecuteInfo(T1.Text.Trim(),T2.Text,T3.Text,T4.Text,T5.Text,T6.SelectedItem.Text,T7.Text,T8.Text,DateTime.Now.ToString());
             Response.Write("<script language='javascript'>alert('预定申请成功!我们会及时与你联系!');location='Info.aspx'</script>");
         }
         catch (Exception ex)

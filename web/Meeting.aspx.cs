@@ -12,7 +12,7 @@ public partial class Meeting : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from hy");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from hy");
     }
     private void binderGrid() 
     {
@@ -21,7 +21,7 @@ public partial class Meeting : System.Web.UI.Page
             string fen = "select * from hy";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "hy");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "hy");
             this.bin1.DataSource = ds.Tables["hy"];
             this.bin1.DataBind();
         }

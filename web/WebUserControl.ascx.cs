@@ -20,9 +20,9 @@ public partial class Top_main : System.Web.UI.UserControl
         {
             try
             {
-                new1.DataSource = db.GetDS(sAllName);
+                new1.DataSource = DataAccess.GetDS(sAllName);
                 new1.DataBind();
-                BLL.BinderDS(sLink, link1);
+                BusinessLogic.BinderDS(sLink, link1);
             }
             catch (Exception ex)
             {

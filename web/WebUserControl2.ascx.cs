@@ -19,7 +19,7 @@ public partial class Top_Left : System.Web.UI.UserControl
         {
             try
             {
-                new1.DataSource = db.GetDS(sNew);
+                new1.DataSource = DataAccess.GetDS(sNew);
                 new1.DataBind();
             }
             catch (Exception ex)

@@ -12,7 +12,7 @@ public partial class cuisine : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from TS");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from TS");
     }
     private void binderGrid() 
     {
@@ -21,7 +21,7 @@ public partial class cuisine : System.Web.UI.Page
             string fen = "select * from TS";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "TS");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "TS");
             this.bin1.DataSource = ds.Tables["TS"];
             this.bin1.DataBind();
         }

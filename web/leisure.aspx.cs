@@ -12,7 +12,7 @@ public partial class Leisure : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from kl");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from kl");
     }
     private void binderGrid() 
     {
@@ -21,7 +21,7 @@ public partial class Leisure : System.Web.UI.Page
             string fen = "select * from kl";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "kl");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "kl");
             this.bin1.DataSource = ds.Tables["kl"];
             this.bin1.DataBind();
         }

@@ -17,7 +17,7 @@ public partial class link : System.Web.UI.Page
     {
         try
         {
-            SqlConnection mycon = db.mycon();
+            SqlConnection mycon = DataAccess.mycon();
             mycon.Open();
             SqlCommand com = new SqlCommand("insert into link (name,www,photo,audit) values (@m1,@m2,@m3,@m4)", mycon);
             com.Parameters.Add("@m1", SqlDbType.VarChar, 50).Value = m1.Text;

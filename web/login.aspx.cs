@@ -20,7 +20,7 @@ public partial class jzadmin_login : System.Web.UI.Page
     protected bool SUM() 
     {
         string susers = Request.UserHostAddress;
-        int ss = db.ExecuteScaler("select * from IP where usersnameIP='" + susers + "'");
+        int ss = DataAccess.ExecuteScaler("select * from IP where usersnameIP='" + susers + "'");
         if (ss > 0)
         {
             return true;
@@ -32,12 +32,12 @@ public partial class jzadmin_login : System.Web.UI.Page
     }
     protected bool Getadmin(string a1,string a2) 
     {
-        using (SqlConnection mycon=db.mycon())
+        using (SqlConnection mycon=DataAccess.mycon())
         {
             mycon.Open();
             SqlCommand mycom=new SqlCommand("select count(*) from vAdministratorsUsers where mid=@a1 and midpwd=@a2",mycon);
             mycom.Parameters.Add("@a1",SqlDbType.VarChar,30).Value=a1;
-            mycom.Parameters.Add("@a2", SqlDbType.VarChar, 50).Value=db.GetMD5(a2);
+            mycom.Parameters.Add("@a2", SqlDbType.VarChar, 50).Value=DataAccess.GetMD5(a2);
             int i=(int)mycom.ExecuteScalar();
             if (i == 1) 
             {

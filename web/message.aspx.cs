@@ -30,14 +30,14 @@ public partial class Message : System.Web.UI.Page
                 images.Items[0].Selected = true;
             }
         }
-        AspNetPager1.RecordCount = db.ExecuteScaler("SELECT count(*) from message where zip=1");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("SELECT count(*) from message where zip=1");
     }
     protected void binddataset()
     {
         string fen = "select * from message where zip=1 order by date desc";
         int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
         int count = AspNetPager1.PageSize;
-        DataSet ds = db.GetDS(fen, index, count, "message");
+        DataSet ds = DataAccess.GetDS(fen, index, count, "message");
         this.DataList1.DataSource = ds.Tables["message"];
         this.DataList1.DataBind();
     }
@@ -51,7 +51,7 @@ public partial class Message : System.Web.UI.Page
         string ip = Request.UserHostAddress.ToString();
         try
         {
-            using (SqlConnection mycon = db.mycon())
+            using (SqlConnection mycon = DataAccess.mycon())
             {
                 mycon.Open();
                 SqlCommand com = new SqlCommand("insert into message (theme,name,contents,img,date,ip,zip) values (@theme,@name,@contents,@img,@date,@ip,0)", mycon);

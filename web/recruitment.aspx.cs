@@ -12,14 +12,14 @@ public partial class Recruitment : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from zp");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from zp");
     }
     private void BinderReaper() 
     {
         string fen = "select * from zp";
         int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
         int count = AspNetPager1.PageSize;
-        DataSet ds = db.GetDS(fen, index, count, "zp");
+        DataSet ds = DataAccess.GetDS(fen, index, count, "zp");
         this.Repeater1.DataSource = ds.Tables["zp"];
         this.Repeater1.DataBind();
     }

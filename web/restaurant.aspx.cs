@@ -12,7 +12,7 @@ public partial class Restaurant : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from ct");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from ct");
     }
     private void binderGrid() 
     {
@@ -21,7 +21,7 @@ public partial class Restaurant : System.Web.UI.Page
             string fen = "select * from ct";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "ct");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "ct");
             this.bin1.DataSource = ds.Tables["ct"];
             this.bin1.DataBind();
         }

@@ -12,7 +12,7 @@ public partial class Rooms : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from kf");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from kf");
     }
     private void binderGrid() 
     {
@@ -21,7 +21,7 @@ public partial class Rooms : System.Web.UI.Page
             string fen = "select * from kf";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "kf");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "kf");
             this.bin1.DataSource = ds.Tables["kf"];
             this.bin1.DataBind();
         }

@@ -24,7 +24,7 @@ public partial class ShowNews : System.Web.UI.Page
         {
             try
             {
-                SqlConnection mycon = db.mycon();
+                SqlConnection mycon = DataAccess.mycon();
                 mycon.Open();
                 SqlCommand com = new SqlCommand(pd, mycon);
                 com.Parameters.AddWithValue("@id", id);

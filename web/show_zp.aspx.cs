@@ -38,7 +38,7 @@ public partial class show_zp : System.Web.UI.Page
                         Response.Write("<script language='javascript'>alert('上传文件类型不是doc格式!');</script>");
                         return;
                     }
-                    int n = db.ExecuteScaler("select * from doc where doc='" + fileName.Trim().Replace("'", "''") + "'");
+                    int n = DataAccess.ExecuteScaler("select * from doc where doc='" + fileName.Trim().Replace("'", "''") + "'");
                     if (n > 0)
                     {
                         Response.Write("<script language='javascript'>alert('文件有重名,请更换上传达文件名!');window.close();</script>");
@@ -46,7 +46,7 @@ public partial class show_zp : System.Web.UI.Page
                     else 
                     {
                         loup.SaveAs(savePath);
-                        using (SqlConnection mycon = db.mycon())
+                        using (SqlConnection mycon = DataAccess.mycon())
                         {
                             mycon.Open();
                             SqlCommand com = new SqlCommand("insert into doc (title,name,tel,doc,link,date) values (@title,@name,@tel,@doc,@link,@date)", mycon);

@@ -13,7 +13,7 @@ public partial class theme2 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = db.ExecuteScaler("select count(*) from theme2");
+        AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from theme2");
     }
     private void binderGrid() 
     {
@@ -22,7 +22,7 @@ public partial class theme2 : System.Web.UI.Page
             string fen = "select * from theme2";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = db.GetDS(fen, index, count, "theme2");
+            DataSet ds = DataAccess.GetDS(fen, index, count, "theme2");
             this.bin1.DataSource = ds.Tables["theme2"];
             this.bin1.DataBind();
         }

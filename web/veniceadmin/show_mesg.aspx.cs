@@ -8,11 +8,8 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Collections.Specialized; //用于NameValueCollection
 using System.Threading; //用于线程
-using OleDb.database;
 using AspNetPager;
-using JMail_Class;
 using MyControl;
-using Yxr.EasyUpload3;
 
 public partial class veniceadmin_show_mesg : System.Web.UI.Page
 {
@@ -43,7 +40,7 @@ public partial class veniceadmin_show_mesg : System.Web.UI.Page
         try
         {
             SqlDataReader sd1;//使用只读记录集
-            sd1 = db.GetDataReader(strsql);
+            sd1 = DataAccess.GetDataReader(strsql);
             // If no row matches, the boxes keep their markup values; if several match, the last
             // one wins.
             while (sd1.Read())
@@ -74,7 +71,7 @@ public partial class veniceadmin_show_mesg : System.Web.UI.Page
         string sql = "update message set reply='" + FreeTextBox1.Text.ToString().Replace("'", "''") + "',zip=1 where id='" + (idd ?? "").Replace("'", "''") + "'";
         try
         {
-            db.Execute(sql);
+            DataAccess.Execute(sql);
 
         }
         catch (Exception exp)

@@ -1,0 +1,17 @@
+create table News (id int identity(1,1), name nvarchar(100), contents ntext, author nvarchar(50), date datetime);
+create table link (name nvarchar(50), www nvarchar(50), photo nvarchar(50), audit int);
+create table Info (name nvarchar(50), countn nvarchar(50), nameID nvarchar(50), ontime nvarchar(50), outtime nvarchar(50), home nvarchar(50), count nvarchar(50), tel nvarchar(50), data nvarchar(50));
+create table message (id int identity(1,1), theme nvarchar(100), name nvarchar(50), contents ntext, img nvarchar(50), date datetime, ip nvarchar(50), zip int, reply ntext);
+create table doc (id int identity(1,1), title nvarchar(100), name nvarchar(50), tel nvarchar(50), doc nvarchar(200), link nvarchar(500), date datetime);
+create table IP (id int identity(1,1), usersnameIP nvarchar(50));
+create table kf (id int identity(1,1), name nvarchar(100), contents ntext);
+create table ct (id int identity(1,1), name nvarchar(100), contents ntext);
+create table TS (id int identity(1,1), name nvarchar(100), contents ntext);
+create table kl (id int identity(1,1), name nvarchar(100), contents ntext);
+create table hy (id int identity(1,1), name nvarchar(100), contents ntext);
+create table theme (id int identity(1,1), name nvarchar(100), contents ntext);
+create table theme1 (id int identity(1,1), name nvarchar(100), contents ntext);
+create table theme2 (id int identity(1,1), name nvarchar(100), contents ntext);
+create table zp (id int identity(1,1), name nvarchar(100), contents ntext);
+create table Administrators (id int identity(1,1), mid nvarchar(30), midpwd nvarchar(50));
+create view vAdministratorsUsers as select mid, midpwd from Administrators;

@@ -1,0 +1,5 @@
+public partial class Meeting
+{
+    protected AspNetPager.AspNetPager AspNetPager1;
+    protected System.Web.UI.WebControls.Repeater bin1;
+}
