@@ -58,7 +58,7 @@ class Tds(Stream stream, SqliteConnection db)
                 int type = ReadMessage();
                 if (type == 0x12)
                     // PRELOGIN: VERSION, ENCRYPTION (not supported), INSTOPT, MARS (off).
-                    Write([0x00, 0, 21, 0, 6, 0x01, 0, 27, 0, 1, 0x02, 0, 28, 0, 1, 0x04, 0, 29, 0, 1, 0xFF, 15, 0, 0x07, 0xD0, 0, 0, 2, 0, 0]);
+                    output.Write([0x00, 0, 21, 0, 6, 0x01, 0, 27, 0, 1, 0x02, 0, 28, 0, 1, 0x04, 0, 29, 0, 1, 0xFF, 15, 0, 0x07, 0xD0, 0, 0, 2, 0, 0]);
                 else if (type == 0x10)
                     LoginAck();
                 else if (type == 0x01)
@@ -97,8 +97,6 @@ class Tds(Stream stream, SqliteConnection db)
     {
         reader.BaseStream.Position = reader.ReadInt32();
     }
-
-    void Write(byte[] bytes) => output.Write(bytes);
 
     void Token(byte token, Action<BinaryWriter> body)
     {
@@ -220,9 +218,9 @@ class Tds(Stream stream, SqliteConnection db)
                     {
                         isInt[i] = rows.GetDataTypeName(i).Contains("INT", StringComparison.OrdinalIgnoreCase);
                         output.Write([0, 0, 0, 0, 0x01, 0x00]);
-                        Write(isInt[i] ? [0x26, 4] : [0xE7, 0xFF, 0xFF, .. Collation]);
+                        output.Write(isInt[i] ? [0x26, 4] : [0xE7, 0xFF, 0xFF, .. Collation]);
                         output.WriteByte((byte)rows.GetName(i).Length);
-                        Write(Encoding.Unicode.GetBytes(rows.GetName(i)));
+                        output.Write(Encoding.Unicode.GetBytes(rows.GetName(i)));
                     }
                     while (rows.Read())
                     {
@@ -232,7 +230,7 @@ class Tds(Stream stream, SqliteConnection db)
                         {
                             object value = rows.GetValue(i);
                             if (isInt[i])
-                                Write(value is DBNull ? [0] : [4, .. BitConverter.GetBytes(Convert.ToInt32(value))]);
+                                output.Write(value is DBNull ? [0] : [4, .. BitConverter.GetBytes(Convert.ToInt32(value))]);
                             else if (value is DBNull)
                                 output.Write(BitConverter.GetBytes(ulong.MaxValue));
                             else
@@ -240,7 +238,7 @@ class Tds(Stream stream, SqliteConnection db)
                                 byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
                                 output.Write(BitConverter.GetBytes((ulong)text.Length));
                                 if (text.Length > 0)
-                                    Write([.. BitConverter.GetBytes(text.Length), .. text]);
+                                    output.Write([.. BitConverter.GetBytes(text.Length), .. text]);
                                 output.Write(BitConverter.GetBytes(0));
                             }
                         }
