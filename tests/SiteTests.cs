@@ -177,6 +177,12 @@ public class SiteTests(Site site) : IClassFixture<Site>
         LogIn("secret");
         var page = Get("veniceadmin/show_mesg.aspx?id=3");
         Assert.Matches("value=\"Waiting\"[^>]*disabled", page);
+        // A reply the database refuses is not reported as saved, and the editor stays open for another try.
+        site.Sql("create trigger locked before update on message begin select raise(abort, 'locked'); end");
+        try { page = Post("veniceadmin/show_mesg.aspx?id=3", page, "FreeTextBox1", "<b>Welcome back</b>", "btn1", "回复"); }
+        finally { site.Sql("drop trigger locked"); }
+        Assert.DoesNotContain("回复成功", page);
+        Assert.Contains("name=\"FreeTextBox1\"", page);
         var answer = Post("veniceadmin/show_mesg.aspx?id=3", page, "FreeTextBox1", "<b>Welcome back</b>", "btn1", "回复");
         Assert.Contains("alert('回复成功!页面已锁定!请直接打开左边栏目 ')", answer);
         var list = Get("message.aspx");

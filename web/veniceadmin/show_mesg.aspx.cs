@@ -31,7 +31,7 @@ public partial class veniceadmin_show_mesg : System.Web.UI.Page
             Response.End();
         }
         // 因为后面要用到，所以在这里退行赋值
-        string s1 = Request.QueryString["id"].ToString();
+        string s1 = Request.QueryString["id"];
         int nid;
         // A missing or non-numeric id leaves nid at 0, so only a row with id 0 can be loaded.
         int.TryParse(s1, out nid);
@@ -77,6 +77,7 @@ public partial class veniceadmin_show_mesg : System.Web.UI.Page
         catch (Exception exp)
         {
             Response.Write("<script language='javascript'>alert('错误，错误表现为" + HttpUtility.JavaScriptStringEncode(exp.Message) + "')</script>");
+            return;
         }
         Response.Write("<script language='javascript'>alert('回复成功!页面已锁定!请直接打开左边栏目 ');</script>");
         FreeTextBox1.Visible = false;
