@@ -15,9 +15,9 @@ public partial class link : System.Web.UI.Page
     }
     protected void bindm()
     {
+        SqlConnection mycon = DataAccess.mycon();
         try
         {
-            SqlConnection mycon = DataAccess.mycon();
             mycon.Open();
             SqlCommand com = new SqlCommand("insert into link (name,www,photo,audit) values (@m1,@m2,@m3,@m4)", mycon);
             com.Parameters.Add("@m1", SqlDbType.VarChar, 50).Value = m1.Text;
@@ -34,6 +34,10 @@ public partial class link : System.Web.UI.Page
         catch (SqlException ex)
         {
             Response.Write(ex.Message);
+        }
+        finally
+        {
+            mycon.Close();
         }
 
 

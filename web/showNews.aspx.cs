@@ -17,14 +17,14 @@ public partial class ShowNews : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         char[] trimChars = { '!', '$', '@', '^' };
-        string Pid = Request.QueryString["id"];
+        string Pid = Request.QueryString["id"] ?? "";
         string id = Pid.Trim(trimChars);
         string pd = "select * from News where id=@id";
         if (!Page.IsPostBack)
         {
+            SqlConnection mycon = DataAccess.mycon();
             try
             {
-                SqlConnection mycon = DataAccess.mycon();
                 mycon.Open();
                 SqlCommand com = new SqlCommand(pd, mycon);
                 com.Parameters.AddWithValue("@id", id);
@@ -42,6 +42,10 @@ public partial class ShowNews : System.Web.UI.Page
             catch (Exception ex)
             {
                 Response.Write("<script language='javascript'>alert('错误!错误表现为" + ex.Message + "')</script>");
+            }
+            finally
+            {
+                mycon.Close();
             }
         }
     }

@@ -16,18 +16,30 @@ public class BusinessLogic
     {
         string myst = "select * from " + mm + "";
         System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
-        r1.DataSource = mydr;
-        r1.DataBind();
-        mydr.Close();
-        mydr.Dispose();
+        try
+        {
+            r1.DataSource = mydr;
+            r1.DataBind();
+        }
+        finally
+        {
+            mydr.Close();
+            mydr.Dispose();
+        }
     }
     public static void themebind(string mm, System.Web.UI.WebControls.Repeater r1)
     {
         System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(mm);
-        r1.DataSource = mydr;
-        r1.DataBind();
-        mydr.Close();
-        mydr.Dispose();
+        try
+        {
+            r1.DataSource = mydr;
+            r1.DataBind();
+        }
+        finally
+        {
+            mydr.Close();
+            mydr.Dispose();
+        }
     }
 
     /// <summary>
@@ -37,10 +49,16 @@ public class BusinessLogic
     {
         string myst = "select * from " + mm + "";
         System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
-        g1.DataSource = mydr;
-        g1.DataBind();
-        mydr.Close();
-        mydr.Dispose();
+        try
+        {
+            g1.DataSource = mydr;
+            g1.DataBind();
+        }
+        finally
+        {
+            mydr.Close();
+            mydr.Dispose();
+        }
     }
     public static void BinderDs(string mm, System.Web.UI.WebControls.GridView g1)
     {

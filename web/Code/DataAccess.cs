@@ -101,7 +101,7 @@ public class DataAccess
         }
         catch
         {
-            return new DataSet();
+            throw;
         }
         finally
         {
@@ -116,8 +116,16 @@ public class DataAccess
         mycon.Open();
         System.Data.SqlClient.SqlCommand mycom = mycon.CreateCommand();
         mycom.CommandText = dr;
-        System.Data.SqlClient.SqlDataReader mydr = mycom.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-        return mydr;
+        try
+        {
+            System.Data.SqlClient.SqlDataReader mydr = mycom.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+            return mydr;
+        }
+        catch
+        {
+            mycon.Close();
+            throw;
+        }
     }
 
     public static string GetMD5(string password)
