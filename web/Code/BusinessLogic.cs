@@ -12,9 +12,9 @@ public class BusinessLogic
     /// <summary>
     /// 数据库绑定 适用于单标绑定方法1
     /// </summary>
-    public static void BinderConcent(string mm, System.Web.UI.WebControls.Repeater r1)
+    public static void BinderConcent(string table, System.Web.UI.WebControls.Repeater r1)
     {
-        string myst = "select * from " + mm + "";
+        string myst = "select * from " + table + "";
         System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
         try
         {
@@ -27,9 +27,9 @@ public class BusinessLogic
             mydr.Dispose();
         }
     }
-    public static void themebind(string mm, System.Web.UI.WebControls.Repeater r1)
+    public static void themebind(string sql, System.Web.UI.WebControls.Repeater r1)
     {
-        System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(mm);
+        System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(sql);
         try
         {
             r1.DataSource = mydr;
@@ -45,9 +45,9 @@ public class BusinessLogic
     /// <summary>
     /// 数据库绑定 适用于单标绑定方法2
     /// </summary>
-    public static void BinderConcent(string mm, System.Web.UI.WebControls.GridView g1)
+    public static void BinderConcent(string table, System.Web.UI.WebControls.GridView g1)
     {
-        string myst = "select * from " + mm + "";
+        string myst = "select * from " + table + "";
         System.Data.SqlClient.SqlDataReader mydr = DataAccess.GetDataReader(myst);
         try
         {
@@ -60,16 +60,16 @@ public class BusinessLogic
             mydr.Dispose();
         }
     }
-    public static void BinderDs(string mm, System.Web.UI.WebControls.GridView g1)
+    public static void BinderDs(string sql, System.Web.UI.WebControls.GridView g1)
     {
-        System.Data.DataSet ds = DataAccess.GetDS(mm);
+        System.Data.DataSet ds = DataAccess.GetDS(sql);
         g1.DataSource = ds;
         g1.DataBind();
     }
 
-    public static void BinderDS(string link, System.Web.UI.WebControls.DropDownList dl)
+    public static void BinderDS(string sql, System.Web.UI.WebControls.DropDownList dl)
     {
-        System.Data.DataSet ds = DataAccess.GetDS(link);
+        System.Data.DataSet ds = DataAccess.GetDS(sql);
         dl.DataSource = ds;
         dl.DataTextField = "name";
         dl.DataValueField = "www";

@@ -15,9 +15,7 @@ public class DataAccess
 	}
     public static SqlConnection mycon()
     {
-        string tt = System.Configuration.ConfigurationManager.AppSettings["cyroria"];
-      SqlConnection mycon=new SqlConnection(tt);
-      return mycon;
+        return new SqlConnection(ConfigurationManager.AppSettings["cyroria"]);
     }
     public static void Execute(string mysql)
     {
@@ -38,8 +36,7 @@ public class DataAccess
             mycon.Open();
             SqlCommand myCommand = mycon.CreateCommand();
             myCommand.CommandText = Sqlstring;
-            int i = (int)myCommand.ExecuteScalar();
-            return i;
+            return (int)myCommand.ExecuteScalar();
         }
         catch (Exception)
         {
@@ -78,30 +75,24 @@ public class DataAccess
         {
             System.Data.SqlClient.SqlCommand mycom = mycon.CreateCommand();
             mycom.CommandText = DSsql;
-            System.Data.SqlClient.SqlDataAdapter dr = new System.Data.SqlClient.SqlDataAdapter();
-            dr.SelectCommand = mycom;
+            System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter();
+            da.SelectCommand = mycom;
             System.Data.DataSet ds = new System.Data.DataSet();
-            dr.Fill(ds);
+            da.Fill(ds);
             return ds;
         }
     }
 
-    public static System.Data.DataSet GetDS(string sql, int b1, int b2, string mytable)
+    public static System.Data.DataSet GetDS(string sql, int startRecord, int maxRecords, string mytable)
     {
         SqlConnection con = mycon();
         try
         {
             con.Open();
-            SqlCommand com = con.CreateCommand();
-            com.CommandText = sql;
-            System.Data.SqlClient.SqlDataAdapter dr = new SqlDataAdapter(sql, con);
+            SqlDataAdapter da = new SqlDataAdapter(sql, con);
             DataSet ds = new DataSet();
-            dr.Fill(ds, b1, b2, mytable);
+            da.Fill(ds, startRecord, maxRecords, mytable);
             return ds;
-        }
-        catch
-        {
-            throw;
         }
         finally
         {
@@ -110,16 +101,15 @@ public class DataAccess
         }
     }
 
-    public static System.Data.SqlClient.SqlDataReader GetDataReader(string dr)
+    public static System.Data.SqlClient.SqlDataReader GetDataReader(string sql)
     {
         System.Data.SqlClient.SqlConnection mycon = DataAccess.mycon();
         mycon.Open();
         System.Data.SqlClient.SqlCommand mycom = mycon.CreateCommand();
-        mycom.CommandText = dr;
+        mycom.CommandText = sql;
         try
         {
-            System.Data.SqlClient.SqlDataReader mydr = mycom.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-            return mydr;
+            return mycom.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
         }
         catch
         {
@@ -130,7 +120,6 @@ public class DataAccess
 
     public static string GetMD5(string password)
     {
-        string result = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
-        return result;
+        return FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
     }
 }
