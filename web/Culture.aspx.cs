@@ -26,9 +26,9 @@ public partial class Culture : System.Web.UI.Page
             string sql = "select * from theme";
             // Rows to skip before the current page, since CurrentPageIndex counts from 1: with
             // PageSize 10 and page 3, this gives 20.
-            int count = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
-            int tag =AspNetPager1.PageSize;
-            DataSet ds = DataAccess.GetDS(sql, count,tag, "theme");
+            int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
+            int count = AspNetPager1.PageSize;
+            DataSet ds = DataAccess.GetDS(sql, index, count, "theme");
             bin1.DataSource = ds.Tables["theme"];
             bin1.DataBind();
         }

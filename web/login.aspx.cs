@@ -17,10 +17,10 @@ public partial class jzadmin_login : System.Web.UI.Page
             Sn1.Create();
         }
     }
-    protected bool SUM() 
+    protected bool CheckIP() 
     {
-        string susers = Request.UserHostAddress;
-        int ss = DataAccess.ExecuteScaler("select * from IP where usersnameIP='" + susers + "'");
+        string ip = Request.UserHostAddress;
+        int ss = DataAccess.ExecuteScaler("select * from IP where usersnameIP='" + ip + "'");
         if (ss > 0)
         {
             return true;
@@ -30,14 +30,14 @@ public partial class jzadmin_login : System.Web.UI.Page
             return false;
         }
     }
-    protected bool Getadmin(string a1,string a2) 
+    protected bool Getadmin(string name,string password) 
     {
         using (SqlConnection mycon=DataAccess.mycon())
         {
             mycon.Open();
             SqlCommand mycom=new SqlCommand("select count(*) from vAdministratorsUsers where mid=@a1 and midpwd=@a2",mycon);
-            mycom.Parameters.Add("@a1",SqlDbType.VarChar,30).Value=a1;
-            mycom.Parameters.Add("@a2", SqlDbType.VarChar, 50).Value=DataAccess.GetMD5(a2);
+            mycom.Parameters.Add("@a1",SqlDbType.VarChar,30).Value=name;
+            mycom.Parameters.Add("@a2", SqlDbType.VarChar, 50).Value=DataAccess.GetMD5(password);
             int i=(int)mycom.ExecuteScalar();
             if (i == 1) 
             {
@@ -53,7 +53,7 @@ public partial class jzadmin_login : System.Web.UI.Page
     {
         try
         {
-            if (SUM()) 
+            if (CheckIP()) 
             {
                 if (Sn1.CheckSN(sn.Text))
                 {

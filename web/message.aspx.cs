@@ -46,9 +46,9 @@ public partial class Message : System.Web.UI.Page
         string t1 = w1.Text.Trim();
         string t2 = w2.Text.Trim();
         string t3 = w3.Text.Trim();
-        string img = images.SelectedItem.Value.ToString();
+        string img = images.SelectedItem.Value;
         string date = Convert.ToString(DateTime.Now);
-        string ip = Request.UserHostAddress.ToString();
+        string ip = Request.UserHostAddress;
         try
         {
             using (SqlConnection mycon = DataAccess.mycon())

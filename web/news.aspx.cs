@@ -21,8 +21,8 @@ public partial class News : System.Web.UI.Page
             string fen = "select id,name,date from News order by date desc";
             int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             int count = AspNetPager1.PageSize;
-            DataSet ds = DataAccess.GetDS(fen, index, count, "kf");
-            this.bin1.DataSource = ds.Tables["kf"];
+            DataSet ds = DataAccess.GetDS(fen, index, count, "News");
+            this.bin1.DataSource = ds.Tables["News"];
             this.bin1.DataBind();
         }
         catch (Exception ex)

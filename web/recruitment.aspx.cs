@@ -14,7 +14,7 @@ public partial class Recruitment : System.Web.UI.Page
     {
         AspNetPager1.RecordCount = DataAccess.ExecuteScaler("select count(*) from zp");
     }
-    private void BinderReaper() 
+    private void BinderRepeater() 
     {
         string fen = "select * from zp";
         int index = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
@@ -25,11 +25,11 @@ public partial class Recruitment : System.Web.UI.Page
     }
     protected void AspNetPager1_PageChanged(object sender, EventArgs e)
     {
-        BinderReaper();
+        BinderRepeater();
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string data = Server.UrlEncode(((Button)sender).CommandArgument.ToString());
+        string data = Server.UrlEncode(((Button)sender).CommandArgument);
         Response.Redirect("show_zp.aspx?name=" + data); 
     }
 }

@@ -19,14 +19,14 @@ public partial class ShowNews : System.Web.UI.Page
         char[] trimChars = { '!', '$', '@', '^' };
         string Pid = Request.QueryString["id"] ?? "";
         string id = Pid.Trim(trimChars);
-        string pd = "select * from News where id=@id";
+        string sql = "select * from News where id=@id";
         if (!Page.IsPostBack)
         {
             SqlConnection mycon = DataAccess.mycon();
             try
             {
                 mycon.Open();
-                SqlCommand com = new SqlCommand(pd, mycon);
+                SqlCommand com = new SqlCommand(sql, mycon);
                 com.Parameters.AddWithValue("@id", id);
                 SqlDataReader rd = com.ExecuteReader(CommandBehavior.CloseConnection);
                 while (rd.Read())

@@ -13,7 +13,7 @@ public partial class show_zp : System.Web.UI.Page
     {
         if (Request.QueryString["name"] != null)
         {
-            string name=Server.UrlDecode(Request.QueryString["name"].ToString());
+            string name=Server.UrlDecode(Request.QueryString["name"]);
             t1.Text=name;
         }
         else

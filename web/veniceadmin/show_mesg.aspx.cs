@@ -68,7 +68,7 @@ public partial class veniceadmin_show_mesg : System.Web.UI.Page
     {
         // Page_Load runs again on the postback before this handler, so idd is refilled from the
         // query string id; if no row matched, idd is null and the update is run with an empty id.
-        string sql = "update message set reply='" + FreeTextBox1.Text.ToString().Replace("'", "''") + "',zip=1 where id='" + (idd ?? "").Replace("'", "''") + "'";
+        string sql = "update message set reply='" + FreeTextBox1.Text.Replace("'", "''") + "',zip=1 where id='" + (idd ?? "").Replace("'", "''") + "'";
         try
         {
             DataAccess.Execute(sql);
