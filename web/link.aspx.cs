@@ -26,7 +26,6 @@ public partial class link : System.Web.UI.Page
             com.Parameters.Add("@m4", SqlDbType.Int).Value = "2";
             com.ExecuteNonQuery();
             Response.Write("<script language='javascript'>alert('提交成功，请等待审核')</script>");
-            mycon.Close();
             m1.Text = "";
             m2.Text = "";
             m3.Text = "";
